@@ -1,0 +1,7 @@
+public class PlayerStateManager
+{
+    public enum Room
+    {
+        LivingRoom
+    }
+}
