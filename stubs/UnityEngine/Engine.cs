@@ -117,13 +117,13 @@ namespace UnityEngine
         // Any file named path plus an extension under the Resources folder beside this assembly.
         public static Object Load(string path, Type systemTypeInstance)
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(Resources).Assembly.Location), "Resources", path);
-            if (!Directory.Exists(Path.GetDirectoryName(file)) || Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + ".*").Length == 0)
+            string folder = Path.Combine(Path.GetDirectoryName(typeof(Resources).Assembly.Location), "Resources", Path.GetDirectoryName(path));
+            if (!Directory.Exists(folder) || Directory.GetFiles(folder, Path.GetFileName(path) + ".*").Length == 0)
             {
                 return null;
             }
             Object asset = (Object)Activator.CreateInstance(systemTypeInstance);
-            asset.name = Path.GetFileName(file);
+            asset.name = Path.GetFileName(path);
             return asset;
         }
     }
