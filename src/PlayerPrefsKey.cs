@@ -486,7 +486,7 @@ public class PlayerPrefsKey
                 _result = "Calf";
                 break;
             case PlayerAniController.PlayerType.Cat:
-                _result = "Mouse";
+                _result = "Cat";
                 break;
             case PlayerAniController.PlayerType.Chick:
                 _result = "Chick";

@@ -150,6 +150,7 @@ public class PlayerPrefsKeyTests : SceneTest
 
         Assert.Equal("Dog", PlayerPrefsKey.GetPlayerkeyWords(PlayerAniController.PlayerType.PuppyAndChick));
         Assert.Equal("Tiger", PlayerPrefsKey.GetPlayerkeyWords(PlayerAniController.PlayerType.Tiger));
+        Assert.Equal("Cat", PlayerPrefsKey.GetPlayerkeyWords(PlayerAniController.PlayerType.Cat));
         Assert.Equal("Dog", PlayerPrefsKey.GetPlayerkeyWords(PlayerAniController.PlayerType.Unicorn));
     }
 
