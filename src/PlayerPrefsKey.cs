@@ -420,11 +420,10 @@ public class PlayerPrefsKey
         bool _find = false;
         for ( int i=0;i<_foodlist.Count;i++ )
         {
-            // Entries are stored as "name+count+value". The match is a substring test, so one food
-            // name contained in another can hit the wrong entry. A stored entry without '+' would
-            // throw on _temp[1].
+            // Entries are stored as "name+count+value" and matched by the whole name. A stored
+            // entry without '+' would throw on _temp[1].
             string[] _temp = _foodlist[i].Split('+');
-            if(name.Contains( _temp[0]))
+            if(_temp[0] == name)
             {
                 _find = true;
                 int _number = int.Parse(_temp[1]) + num;
@@ -468,8 +467,8 @@ public class PlayerPrefsKey
         foreach(string _s in _foodlist)
         {
             string[] _temp = _s.Split('+');
-            // The first entry whose name contains _name wins. If nothing matches, the result is 0.
-            if (_temp[0].Contains(_name)) {
+            // The entry whose name is _name wins. If nothing matches, the result is 0.
+            if (_temp[0] == _name) {
                 result = int.Parse(_temp[1]);
                 break;
             }

@@ -125,13 +125,16 @@ public class PlayerPrefsKeyTests : SceneTest
         PlayerPrefsKey.AddCurrentFood("Apple", 2, 10f);
         PlayerPrefsKey.AddCurrentFood("Milk", 1, 5f);
         PlayerPrefsKey.AddCurrentFood("Apple", 3, 10f);
-        Assert.Equal(new string[] { "Apple+5+10", "Milk+1+5" }, PlayerPrefsKey.GetCurrentFood());
+        PlayerPrefsKey.AddCurrentFood("PineApple", 1, 8f);
+        Assert.Equal(new string[] { "Apple+5+10", "Milk+1+5", "PineApple+1+8" }, PlayerPrefsKey.GetCurrentFood());
         Assert.Equal(5, PlayerPrefsKey.GetCurrentFoodNum("Apple"));
         Assert.Equal(0, PlayerPrefsKey.GetCurrentFoodNum("Cake"));
 
         PlayerPrefsKey.AddCurrentFood("Cake", -1, 1f);
         PlayerPrefsKey.AddCurrentFood("Apple", -5, 10f);
-        Assert.Equal(new string[] { "Milk+1+5" }, PlayerPrefsKey.GetCurrentFood());
+        Assert.Equal(new string[] { "Milk+1+5", "PineApple+1+8" }, PlayerPrefsKey.GetCurrentFood());
+        PlayerPrefsKey.AddCurrentFood("Apple", 3, 10f);
+        Assert.Equal(3, PlayerPrefsKey.GetCurrentFoodNum("Apple"));
 
         PlayerPrefsKey.RemoveAllFood();
         Assert.Empty(PlayerPrefsKey.GetCurrentFood());
