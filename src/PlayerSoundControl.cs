@@ -4,7 +4,7 @@ using System;
 public class PlayerSoundControl : MonoBehaviour {
     public PlayerAniController PlayerControl;
 
-    [HeaderAttribute("StateSound__________")]
+    [Header("StateSound__________")]
     public AudioClip SlipAudio;
 
     public AudioClip UnHappyAudio;
@@ -15,7 +15,7 @@ public class PlayerSoundControl : MonoBehaviour {
 
     public AudioClip EatAudio;
 
-    [HeaderAttribute("HeadSound__________")]
+    [Header("HeadSound__________")]
     public AudioClip ClickHeadAudio;
 
     public AudioClip HeadAudio1;
@@ -24,7 +24,7 @@ public class PlayerSoundControl : MonoBehaviour {
 
     public AudioClip HeadStarAudio;
 
-    [HeaderAttribute("ActionSound__________")]
+    [Header("ActionSound__________")]
     public AudioClip Action2Audio;
 
     public AudioClip MoveAudio;
