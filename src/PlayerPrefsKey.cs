@@ -319,9 +319,9 @@ public class PlayerPrefsKey
         return PlayerPrefs.GetInt(_fieldname + FarmFieldTypeNum, 0);
     }
 
-    public static void SetFameExpNum (float _typetag)
+    public static void SetFameExpNum (float _value)
     {
-        PlayerPrefs.SetFloat(FarmFieldTypeNum , _typetag);
+        PlayerPrefs.SetFloat(FarmFieldTypeNum , _value);
     }
 
     public static float GetFameExpNum()

@@ -117,9 +117,9 @@ public class PlayerSleepControl : MonoBehaviour {
     public void SetRenderState()
     {
         // A saved custom eye material replaces the default open eye. Sleep always uses Eye_Sleep.
-        string _PlayerDress = PlayerPrefs.GetString("PlayerEye", string.Empty);
+        string _PlayerEye = PlayerPrefs.GetString("PlayerEye", string.Empty);
 		if (EyeRender) {
-			if (string.IsNullOrEmpty(_PlayerDress)) {
+			if (string.IsNullOrEmpty(_PlayerEye)) {
 				if (PlayerPrefsKey.PlayerIsSleep) {
 					Material[] _materials = EyeRender.materials;
 					// With several materials the eye is slot 1, otherwise slot 0. The renderer's
@@ -156,10 +156,10 @@ public class PlayerSleepControl : MonoBehaviour {
 				} else {
 					Material[] _materials = EyeRender.materials;
 					if (_materials.Length > 1) {
-						_materials [1] = Resources.Load (_PlayerDress, typeof(Material)) as Material;
+						_materials [1] = Resources.Load (_PlayerEye, typeof(Material)) as Material;
 						EyeRender.materials = _materials;
 					} else {
-						_materials [0] = Resources.Load (_PlayerDress, typeof(Material)) as Material;
+						_materials [0] = Resources.Load (_PlayerEye, typeof(Material)) as Material;
 						EyeRender.materials = _materials;
 					}
 				}
