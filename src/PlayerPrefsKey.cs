@@ -30,7 +30,7 @@ public class PlayerPrefsKey
     private const string GameCurrentExp = "GameCurrentExp";
     private const string GameExitTime = "GameExitTime";
 
-    private const string FarmFieldUnLuckNum = "FarmFieldUnLuckNum";
+    private const string FarmFieldUnLockNum = "FarmFieldUnLuckNum";
     private const string FarmFieldIsUse = "FarmFieldIsUse";
     private const string FarmFieldTagNum = "FamrFieldTagNum";
     private const string FarmFieldTypeNum = "FamrFieldTypeNum";
@@ -271,11 +271,11 @@ public class PlayerPrefsKey
     public static void SetFameFieldUnLockNum()
     {
         // The count of unlocked plots starts at 1, so the first call stores 2.
-        PlayerPrefs.SetInt(FarmFieldUnLuckNum,GetFameFieldUnLockNum()+1);
+        PlayerPrefs.SetInt(FarmFieldUnLockNum,GetFameFieldUnLockNum()+1);
     }
     public static int GetFameFieldUnLockNum()
     {
-        return PlayerPrefs.GetInt(FarmFieldUnLuckNum, 1);
+        return PlayerPrefs.GetInt(FarmFieldUnLockNum, 1);
     }
 
     public static void SetFameIsUse(string _fieldname,bool _value)
@@ -352,7 +352,7 @@ public class PlayerPrefsKey
         int hourNow = System.DateTime.Now.Hour;
         int minuteNow = System.DateTime.Now.Minute;
         int secondNow = System.DateTime.Now.Second;
-        int secondnow = timeChangeToSecond(dayNow,hourNow,minuteNow,secondNow);
+        int secondInMonthNow = timeChangeToSecond(dayNow,hourNow,minuteNow,secondNow);
 
         string exittime = PlayerPrefsKey.GetGameExitTimeData();
         string[] timeStr = exittime.Split ('-');
@@ -374,7 +374,7 @@ public class PlayerPrefsKey
         {
             // This is whole minutes since exit within the same month. Integer division drops
             // partial minutes, so 119 seconds gives 1.
-            restingTime = (secondnow - secondBefore) / 60;
+            restingTime = (secondInMonthNow - secondBefore) / 60;
         }
         return restingTime;
     }
