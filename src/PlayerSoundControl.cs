@@ -80,7 +80,7 @@ public class PlayerSoundControl : MonoBehaviour {
         if (PlayerControl.CurrentPlayerType == PlayerAniController.PlayerType.Cat)
         {
             PlayerControl.repeatSet.currentState = RepeatStateMachine.AnimalsStates.PlayAction;
-            bool _happy = PlayerPrefsKey.GetStateHappyData() >= 30 ? true : false;
+            bool _happy = PlayerPrefsKey.GetStateHappyData() >= 30;
             if (_happy)
             {
                 PlayerControl.PlayAudio(HeadAudio2);
